@@ -131,7 +131,7 @@ namespace Common
 
         private void printDocument_BeginPrint(Object sender, PrintEventArgs e)
         {
-            printDocument.DefaultPageSettings.Landscape = false;               
+            printDocument.DefaultPageSettings.Landscape = this.Landscape;               
 
             PrintDialog DocPD = new PrintDialog();
             DocPD.Document = printDocument;
@@ -506,8 +506,8 @@ namespace Common
                 //Y座標＋高さ、を行アイテムに足す
                 y = y + Rows[linesPrinted++].Height;
 
-                //印刷座標が印刷終了地点を超えたら改ページ
-                if (y >= footerHeight)
+                //印刷座標が印刷終了地点を超え、残りの行があれば改ページ
+                if (y >= footerHeight && linesPrinted < Rows.Count)
                 {
                     //改ページ有
                     e.HasMorePages = true;
