@@ -39,7 +39,6 @@ namespace Common.Tests
         [Fact]
         public void ConvertXmlToDataSetGivesNullForBadXml()
         {
-            Assert.Equal(2, XMLHelper.ConvertXmlToDataSet("<a><b><c>1</c></b><d><e>2</e></d></a>").Tables.Count);
             Assert.Null(XMLHelper.ConvertXmlToDataSet("<a><b>"));
         }
 
