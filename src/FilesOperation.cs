@@ -17,10 +17,8 @@ namespace Common
         /// <param name="encoding">编码名称，如 "UTF-8"</param>
         public void SaveFile(string folder, string fileName, string text, string encoding)
         {
-            if (!Directory.Exists(folder))
-            {
-                Directory.CreateDirectory(folder);
-            }
+            // CreateDirectory does nothing when the folder is already there.
+            Directory.CreateDirectory(folder);
             File.AppendAllText(folder + fileName, text, Encoding.GetEncoding(encoding));
         }
     }
