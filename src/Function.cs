@@ -423,6 +423,8 @@ namespace Common
             // FlushFinalBlock writes the padded last block; without it, ms would lack the final
             // bytes.
             cs.FlushFinalBlock();
+            cs.Dispose();
+            des.Dispose();
 
             //StringBuilder数据类型字符写入速度优于String数据类型
             StringBuilder ret = new StringBuilder();
@@ -477,6 +479,8 @@ namespace Common
             // With a wrong key or altered data, the padding check fails here and a
             // CryptographicException reaches the caller.
             cs.FlushFinalBlock();
+            cs.Dispose();
+            des.Dispose();
 
             StringBuilder ret = new StringBuilder();
 
@@ -493,9 +497,10 @@ namespace Common
             //创建默认实例
             DESCryptoServiceProvider des = (DESCryptoServiceProvider)DES.Create();
 
-            // DES.Create returns a provider holding a fresh random 8-byte key, and those bytes are
-            // decoded as ASCII into an 8-character string.
-            return ASCIIEncoding.ASCII.GetString(des.Key);
+            // DES.Create returns a provider holding a fresh random 8-byte key. Each byte keeps its
+            // low 7 bits, so that ASCII decodes it into its own character of the 8-character
+            // string instead of a '?' for every byte above 127.
+            return ASCIIEncoding.ASCII.GetString(des.Key.Select(b => (byte)(b & 0x7F)).ToArray());
         }
         /// <summary>
         /// 查询MD5
@@ -531,7 +536,7 @@ namespace Common
         public decimal ConvertInToCm(decimal decimalIn)
         {
             // One inch is 2.54 cm, e.g. 10 gives 25.40; decimal arithmetic keeps the result exact.
-            return decimalIn * decimal.Parse("2.54".ToString());
+            return decimalIn * decimal.Parse("2.54".ToString(), CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// 厘米转英寸
@@ -541,7 +546,7 @@ namespace Common
         public decimal ConvertCmToIn(decimal decimalCm)
         {
             // The inverse of ConvertInToCm, e.g. 5.08 gives 2.
-            return decimalCm / decimal.Parse("2.54".ToString());
+            return decimalCm / decimal.Parse("2.54".ToString(), CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// 英寸转像素，72像素/英寸

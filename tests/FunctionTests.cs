@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using Xunit;
 
@@ -89,6 +91,9 @@ namespace Common.Tests
             string cipher = fn.DESEncrypt("hello", key);
             Assert.Matches("^[0-9A-F]{16}$", cipher);
             Assert.Equal("hello", fn.DESDecrypt(cipher, key));
+            // Key bytes above 127 must not all turn into '?': 16 keys hold about one by chance.
+            string keys = string.Concat(Enumerable.Range(0, 16).Select(i => fn.GenerateKey()));
+            Assert.InRange(keys.Count(c => c == '?'), 0, 12);
         }
 
         [Fact]
@@ -114,6 +119,17 @@ namespace Common.Tests
             Assert.Equal(2m, fn.ConvertCmToIn(5.08m));
             Assert.Equal(144m, fn.ConvertInToPixel(2));
             Assert.Equal(0.5m, fn.ConvertPixelToIn(36));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(25.40m, fn.ConvertInToCm(10));
+                Assert.Equal(2m, fn.ConvertCmToIn(5.08m));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
