@@ -155,8 +155,8 @@ namespace Common
             printPreviewControl = new PrintPreviewControl();
             printPreviewControl.Document = printDocument;
 
-            //印刷の原点を余白の位置に合わせます。
-            printDocument.OriginAtMargins = true;
+            //描画座標は MarginBounds（用紙の左上が原点）から取るため、印刷の原点を余白の位置に合わせません。
+            printDocument.OriginAtMargins = false;
 
             pageSetupDialog = new PageSetupDialog();
             pageSetupDialog.Document = printDocument;
@@ -184,7 +184,7 @@ namespace Common
             DrawFooter(e);
 
             // フッター高さを指し引いた印刷終了地点を格納
-            var footerHeight = e.MarginBounds.Height;
+            var footerHeight = e.MarginBounds.Bottom;
             
 
             //  ヘッダ高さ分を足す
@@ -353,13 +353,13 @@ namespace Common
                         }
                         else
                         {
-                            // 文字の上半分描画位置をずらす
+                            // 行の高さから文字の高さを引いた残りの半分、描画位置をずらす
                             var centerY = int.Parse(
-                                    Math.Floor(double.Parse(height.ToString()) / double.Parse("2")).ToString());
+                                    Math.Floor(double.Parse((Rows[linesPrinted].Height - height).ToString()) / double.Parse("2")).ToString());
                             switch (column.TextAlignment)
                             {
                                 case TextAlignment.Left:
-                                    //文字列印刷 高さが行頭カラム列高さより小さい場合は、行の高さの半分を足して印刷
+                                    //文字列印刷 高さが行頭カラム列高さより小さい場合は、行の残りの高さの半分を足して印刷
                                     e.Graphics.DrawString(column.Value,
                                                           column.Font,
                                                           column.Brush,
@@ -370,7 +370,7 @@ namespace Common
                                     break;
 
                                 case TextAlignment.Center:
-                                    //文字列印刷 高さが行頭カラム列高さより小さい場合は、行の高さの半分を足して印刷
+                                    //文字列印刷 高さが行頭カラム列高さより小さい場合は、行の残りの高さの半分を足して印刷
 
                                     if (width >= column.Width)
                                     {
@@ -506,8 +506,8 @@ namespace Common
                 //Y座標＋高さ、を行アイテムに足す
                 y = y + Rows[linesPrinted++].Height;
 
-                //印刷座標が印刷終了地点を超え、残りの行があれば改ページ
-                if (y >= footerHeight && linesPrinted < Rows.Count)
+                //残りの行があり、次の行が印刷終了地点を超えれば改ページ
+                if (linesPrinted < Rows.Count && y + Rows[linesPrinted].Height > footerHeight)
                 {
                     //改ページ有
                     e.HasMorePages = true;
@@ -670,7 +670,7 @@ namespace Common
                     else
                     {
                         var centerY = int.Parse(
-                                Math.Floor(double.Parse(height.ToString()) / double.Parse("2")).ToString());
+                                Math.Floor(double.Parse((head.Height - height).ToString()) / double.Parse("2")).ToString());
                         switch (column.TextAlignment)
                         {
                             case TextAlignment.Left:
@@ -931,7 +931,7 @@ namespace Common
                     else
                     {
                         var centerY = int.Parse(
-                                Math.Floor(double.Parse(height.ToString()) / double.Parse("2")).ToString());
+                                Math.Floor(double.Parse((FooterRows[i].Height - height).ToString()) / double.Parse("2")).ToString());
                         switch (column.TextAlignment)
                         {
                             case TextAlignment.Left:

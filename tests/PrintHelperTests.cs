@@ -81,12 +81,16 @@ namespace Common.Tests
         }
 
         [Fact]
-        public void PreviewPaginatesByOrientation()
+        public void PreviewPaginatesByOrientationAndMargins()
         {
             Assert.Equal(3, PreviewPages(Table(30)));
             PrintHelper landscape = Table(30);
             landscape.Landscape = true;
             Assert.Equal(2, PreviewPages(landscape));
+            // Between a header ending at 240 and a footer starting at 485, six rows fit a page.
+            PrintHelper topMargin = Table(13);
+            topMargin.Margins = new System.Drawing.Printing.Margins(25, 25, 200, 25);
+            Assert.Equal(3, PreviewPages(topMargin));
         }
     }
 }
