@@ -76,6 +76,7 @@ namespace Common
             }
             catch
             {
+                BaseTSCPrint.closeport();
                 throw;
             }
         }

@@ -21,7 +21,7 @@ namespace Common
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
-            DataTable dt = ConvertXmlToDataSet(doc.InnerXml).Tables[0];
+            DataTable dt = ConvertXmlToDataSet(doc.InnerXml)?.Tables[0];
             return dt;
         }
 
@@ -45,6 +45,7 @@ namespace Common
             catch (Exception ex)
             {
                 string strTest = ex.Message;
+                Log.GetIns().WriteErrorLog(ex, Log.LogType.System);
                 return null;
             }
             finally
