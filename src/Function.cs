@@ -15,7 +15,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml.Serialization;
 using System.Linq;
-using System.Globalization;
 
 namespace Common
 {
@@ -57,13 +56,13 @@ namespace Common
                 {
                     case 4:
                         {
-                            Int16 intT = (Int16)intValue;
-                            str = intT.ToString(String.Format("X{0}", Length));
+                            Int16 int16Value = (Int16)intValue;
+                            str = int16Value.ToString(String.Format("X{0}", Length));
                             break;
                         }
                     case 8:
                         {
-                            str = intValue.ToString(String.Format("X{0}", 8));
+                            str = intValue.ToString(String.Format("X{0}", Length));
                             break;
                         }
                     default:
@@ -111,7 +110,7 @@ namespace Common
         {
             try
             {
-                UInt32 UInt = 0x0U;
+                UInt32 number = 0x0U;
                 // Only 4- and 8-digit input is parsed, as 16 and 32 bits; any other length leaves
                 // 0, so "FF" returns "00000000". The result is padded to four bits per hex digit,
                 // e.g. "00FF" gives "0000000011111111". Invalid hex or a null input is logged and
@@ -120,16 +119,16 @@ namespace Common
                 {
                     case 4:
                         {
-                            UInt = Convert.ToUInt16(strValue, 16);
+                            number = Convert.ToUInt16(strValue, 16);
                             break;
                         }
                     case 8:
                         {
-                            UInt = Convert.ToUInt32(strValue, 16);
+                            number = Convert.ToUInt32(strValue, 16);
                             break;
                         }
                 }
-                return Convert.ToString(UInt, 2).PadLeft(strValue.Length * 4, '0');
+                return Convert.ToString(number, 2).PadLeft(strValue.Length * 4, '0');
             }
             catch (Exception ex)
             {
@@ -206,7 +205,7 @@ namespace Common
             catch (Exception ex)
             {
                 Log.GetIns().WriteErrorLog(ex, Log.LogType.System);
-                return Convert.ToInt32("0", 16);
+                return 0;
             }
         }
         /// <summary>
@@ -258,13 +257,13 @@ namespace Common
                     // SplitLength reverses the characters inside each two-character group and
                     // left-pads a lone trailing character with a space, so joining the groups
                     // swaps every pair, e.g. "ABCD" becomes "BADC" and "ABC" becomes "BA C".
-                    string[] SplitAB = SplitLength(strValue[i], 2);
-                    string strA = "";
-                    foreach (string str in SplitAB)
+                    string[] pairs = SplitLength(strValue[i], 2);
+                    string swapped = "";
+                    foreach (string str in pairs)
                     {
-                        strA = strA + str;
+                        swapped = swapped + str;
                     }
-                    byte[] byteValue = new ASCIIEncoding().GetBytes(strA);
+                    byte[] byteValue = new ASCIIEncoding().GetBytes(swapped);
                     StringBuilder sTemp = new StringBuilder();
 
                     for (int j = 0; j < byteValue.Length; j++)
@@ -275,11 +274,11 @@ namespace Common
                     // Step pieces, e.g. "AB" with Length 4 and Step 2 becomes "4241", then
                     // "42410000", giving "4241" and "0000"; digits beyond Length * Step are
                     // dropped.
-                    string TemStr = sTemp.ToString().PadRight(Length * Step, '0');
+                    string hexText = sTemp.ToString().PadRight(Length * Step, '0');
 
                     for (int j = 0; j < Step; j++)
                     {
-                        asciiStr[i * Step + j] = TemStr.Substring(j * Length, Length);
+                        asciiStr[i * Step + j] = hexText.Substring(j * Length, Length);
                     }
                 }
             }
@@ -324,26 +323,26 @@ namespace Common
             // The array has ceil(length / count) slots, e.g. 5 characters with count 2 give 3. A
             // count of 0 or a null string throws here, outside the try, so the exception reaches
             // the caller.
-            string[] returnStr = new string[int.Parse(Math.Ceiling(decimal.Parse(strValue.Length.ToString()) / decimal.Parse(count.ToString())).ToString())];
+            string[] returnStr = new string[(int)Math.Ceiling((decimal)strValue.Length / count)];
             try
             {
                 char[] chars = Encoding.Default.GetChars(Encoding.Default.GetBytes(strValue));
-                int u = 0;
+                int groupIndex = 0;
                 for (int i = 0; i < chars.Length; i++)
                 {
-                    if (u < returnStr.Length)
+                    if (groupIndex < returnStr.Length)
                     {
                         // Each character is put in front of the current group, so a group holds
                         // its characters in reverse order; once a group reaches count characters,
                         // the next slot is started, e.g. "ABCD" with count 2 gives "BA" and "DC".
-                        if (returnStr[u] == null || returnStr[u].Length < count)
+                        if (returnStr[groupIndex] == null || returnStr[groupIndex].Length < count)
                         {
-                            returnStr[u] = chars[i] + returnStr[u];
+                            returnStr[groupIndex] = chars[i] + returnStr[groupIndex];
                         }
                         else
                         {
-                            u++;
-                            returnStr[u] = chars[i] + returnStr[u];
+                            groupIndex++;
+                            returnStr[groupIndex] = chars[i] + returnStr[groupIndex];
                         }
                     }
                 }
@@ -435,7 +434,6 @@ namespace Common
                 //{0:X2}:表示两位16进制数据,不足两位，在前面补零
                 ret.AppendFormat("{0:X2}", b);
             }
-            ret.ToString();
             return ret.ToString();
         }
         /// <summary>
@@ -482,8 +480,6 @@ namespace Common
             cs.Dispose();
             des.Dispose();
 
-            StringBuilder ret = new StringBuilder();
-
             // Decodes with the system default code page, matching how DESEncrypt encoded the plain
             // text.
             return Encoding.Default.GetString(ms.ToArray());
@@ -495,7 +491,7 @@ namespace Common
         public string GenerateKey()
         {
             //创建默认实例
-            DESCryptoServiceProvider des = (DESCryptoServiceProvider)DES.Create();
+            DES des = DES.Create();
 
             // DES.Create returns a provider holding a fresh random 8-byte key. Each byte keeps its
             // low 7 bits, so that ASCII decodes it into its own character of the 8-character
@@ -536,7 +532,7 @@ namespace Common
         public decimal ConvertInToCm(decimal decimalIn)
         {
             // One inch is 2.54 cm, e.g. 10 gives 25.40; decimal arithmetic keeps the result exact.
-            return decimalIn * decimal.Parse("2.54".ToString(), CultureInfo.InvariantCulture);
+            return decimalIn * 2.54m;
         }
         /// <summary>
         /// 厘米转英寸
@@ -546,7 +542,7 @@ namespace Common
         public decimal ConvertCmToIn(decimal decimalCm)
         {
             // The inverse of ConvertInToCm, e.g. 5.08 gives 2.
-            return decimalCm / decimal.Parse("2.54".ToString(), CultureInfo.InvariantCulture);
+            return decimalCm / 2.54m;
         }
         /// <summary>
         /// 英寸转像素，72像素/英寸
@@ -556,7 +552,7 @@ namespace Common
         public decimal ConvertInToPixel(decimal decimalIn)
         {
             // Uses 72 pixels per inch, e.g. 2 inches give 144.
-            return decimalIn * decimal.Parse("72".ToString());
+            return decimalIn * 72m;
         }
         /// <summary>
         /// 像素转英寸，72像素/英寸
@@ -566,7 +562,7 @@ namespace Common
         public decimal ConvertPixelToIn(decimal decimalPixel)
         {
             // The inverse of ConvertInToPixel, e.g. 36 pixels give 0.5.
-            return decimalPixel / decimal.Parse("72".ToString());
+            return decimalPixel / 72m;
         }
         /// <summary>
         /// 判断是否是数字
@@ -606,31 +602,31 @@ namespace Common
             // column 0; the result is the byte sum modulo 256 as two uppercase hex characters.
             if (ASCIIValue.GetLength(1) == 2)
             {
-                string cu = "";
-                string tu = "";
-                int u = 0;
+                string lowDigit = "";
+                string highDigit = "";
+                int total = 0;
                 // Column 1 (the low digits) is summed first: its total mod 16 is the low result
                 // digit, and the rest carries into the column 0 sum, whose value mod 16 is the
                 // high digit. For rows 3A and 08, A+8=18 gives low digit 2 and carry 1, then
                 // 1+3+0=4 gives high digit 4, so the result is "42", which is 0x3A+0x08.
                 for (int k = ASCIIValue.GetLength(1) - 1; k >= 0; k--)
                 {
-                    for (int iii = 0; iii < ASCIIValue.GetLength(0); iii++)
+                    for (int row = 0; row < ASCIIValue.GetLength(0); row++)
                     {
                         // A character that is not a hex digit throws a FormatException that
                         // reaches the caller.
-                        u = u + int.Parse(ASCIIValue[iii, k].ToString(), System.Globalization.NumberStyles.HexNumber);
+                        total = total + int.Parse(ASCIIValue[row, k].ToString(), System.Globalization.NumberStyles.HexNumber);
                     }
                     if (k == 1)
                     {
-                        cu = (u % 16).ToString("X");
-                        u = u / 16;
+                        lowDigit = (total % 16).ToString("X");
+                        total = total / 16;
                     }
                     else
-                        tu = (u % 16).ToString("X");
+                        highDigit = (total % 16).ToString("X");
                 }
-                sum[0, 0] = tu.ToCharArray().Last();
-                sum[0, 1] = cu.ToCharArray().Last();
+                sum[0, 0] = highDigit.ToCharArray().Last();
+                sum[0, 1] = lowDigit.ToCharArray().Last();
             }
             return sum;
         }
