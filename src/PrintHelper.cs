@@ -172,8 +172,8 @@ namespace Common
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             //変数宣言
-            int x = System.Convert.ToInt32(e.MarginBounds.Left);
-            int y = System.Convert.ToInt32(e.MarginBounds.Top);
+            int x = e.MarginBounds.Left;
+            int y = e.MarginBounds.Top;
 
 
             //----------------------
@@ -330,7 +330,7 @@ namespace Common
                                     }
                                     else
                                     {
-                                        var centerX = int.Parse(Math.Floor(double.Parse((column.Width - width).ToString()) / double.Parse("2")).ToString());
+                                        var centerX = (column.Width - width) / 2;
                                         //第一引数テキスト、第２引数文字フォント、第３引数色、四五引数で描画位置を入力
                                         //描画幅よりテキスト幅が小さい場合は、引いた上半分ずらして表示
                                         e.Graphics.DrawString(column.Value,
@@ -354,8 +354,7 @@ namespace Common
                         else
                         {
                             // 行の高さから文字の高さを引いた残りの半分、描画位置をずらす
-                            var centerY = int.Parse(
-                                    Math.Floor(double.Parse((Rows[linesPrinted].Height - height).ToString()) / double.Parse("2")).ToString());
+                            var centerY = (Rows[linesPrinted].Height - height) / 2;
                             switch (column.TextAlignment)
                             {
                                 case TextAlignment.Left:
@@ -385,8 +384,7 @@ namespace Common
                                     else
                                     {
                                         // 描画幅からテキスト幅引いた残りの半分を表示
-                                        var tmp = column.Width - width;
-                                        var centerX = int.Parse(Math.Floor(double.Parse(tmp.ToString()) / double.Parse("2")).ToString());
+                                        var centerX = (column.Width - width) / 2;
                                         //第一引数テキスト、第２引数文字フォント、第３引数色、四五引数で描画位置を入力
                                         //描画幅よりテキスト幅が小さい場合は、引いた上半分ずらして表示
                                         e.Graphics.DrawString(column.Value,
@@ -535,8 +533,8 @@ namespace Common
         private void DrawHeader(PrintPageEventArgs e)
         {
             //変数宣言
-            int x = System.Convert.ToInt32(e.MarginBounds.Left);
-            int y = System.Convert.ToInt32(e.MarginBounds.Top);
+            int x = e.MarginBounds.Left;
+            int y = e.MarginBounds.Top;
 
             foreach (var head in HeaderRows)
             {
@@ -658,7 +656,7 @@ namespace Common
                                 }
                                 else
                                 {
-                                    var centerX = int.Parse(Math.Floor(double.Parse((column.Width - width).ToString()) / double.Parse("2")).ToString());
+                                    var centerX = (column.Width - width) / 2;
                                     e.Graphics.DrawString(column.Value, column.Font, column.Brush, rowX + centerX, y, new StringFormat());
                                 }
                                 break;
@@ -669,8 +667,7 @@ namespace Common
                     }
                     else
                     {
-                        var centerY = int.Parse(
-                                Math.Floor(double.Parse((head.Height - height).ToString()) / double.Parse("2")).ToString());
+                        var centerY = (head.Height - height) / 2;
                         switch (column.TextAlignment)
                         {
                             case TextAlignment.Left:
@@ -684,7 +681,7 @@ namespace Common
                                 }
                                 else
                                 {
-                                    var centerX = int.Parse(Math.Floor(double.Parse((column.Width - width).ToString()) / double.Parse("2")).ToString());
+                                    var centerX = (column.Width - width) / 2;
                                     e.Graphics.DrawString(column.Value, column.Font, column.Brush, rowX + centerX, y + centerY, new StringFormat());
                                 }
                                 break;
@@ -795,8 +792,8 @@ namespace Common
         {        
 
             //変数宣言
-            int x = System.Convert.ToInt32(e.MarginBounds.Left);
-            int y = System.Convert.ToInt32(e.MarginBounds.Bottom);
+            int x = e.MarginBounds.Left;
+            int y = e.MarginBounds.Bottom;
 
             // FooterRowsはListなので、コレクションの後尾からひとつずつ印刷（後ろから積む）
             for (var i = FooterRows.Count - 1; 0 <= i; i--)
@@ -919,7 +916,7 @@ namespace Common
                                 }
                                 else
                                 {
-                                    var centerX = int.Parse(Math.Floor(double.Parse((column.Width - width).ToString()) / double.Parse("2")).ToString());
+                                    var centerX = (column.Width - width) / 2;
                                     e.Graphics.DrawString(column.Value, column.Font, column.Brush, rowX + centerX, (y - FooterRows[i].Height), new StringFormat());
                                 }
                                 break;
@@ -930,8 +927,7 @@ namespace Common
                     }
                     else
                     {
-                        var centerY = int.Parse(
-                                Math.Floor(double.Parse((FooterRows[i].Height - height).ToString()) / double.Parse("2")).ToString());
+                        var centerY = (FooterRows[i].Height - height) / 2;
                         switch (column.TextAlignment)
                         {
                             case TextAlignment.Left:
@@ -945,7 +941,7 @@ namespace Common
                                 }
                                 else
                                 {
-                                    var centerX = int.Parse(Math.Floor(double.Parse((column.Width - width).ToString()) / double.Parse("2")).ToString());
+                                    var centerX = (column.Width - width) / 2;
                                     e.Graphics.DrawString(column.Value, column.Font, column.Brush, rowX + centerX, (y - FooterRows[i].Height) + centerY, new StringFormat());
                                 }
                                 break;
