@@ -59,7 +59,7 @@ namespace Common
             StringBuilder temp = new StringBuilder(255);
             // The buffer holds 255 characters, so longer values come back cut short; a missing
             // file, section or key gives "" from the default argument.
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+            GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
             return temp.ToString();
         }
         #endregion

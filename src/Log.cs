@@ -215,7 +215,7 @@ namespace Common
                 sb.AppendLine();
                 sb.AppendFormat("{0} Ect：{1}", timeper, logType);
                 sb.AppendLine();
-                sb.AppendFormat("{0} {1}", timeper, ex.Message.ToString());
+                sb.AppendFormat("{0} {1}", timeper, ex.Message);
                 sb.AppendLine();
                 sb.AppendFormat("{0} {1}", timeper, ex.Source);
                 sb.AppendLine();

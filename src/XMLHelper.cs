@@ -21,8 +21,7 @@ namespace Common
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
-            DataTable dt = ConvertXmlToDataSet(doc.InnerXml)?.Tables[0];
-            return dt;
+            return ConvertXmlToDataSet(doc.InnerXml)?.Tables[0];
         }
 
         /// <summary>
@@ -44,7 +43,6 @@ namespace Common
             }
             catch (Exception ex)
             {
-                string strTest = ex.Message;
                 Log.GetIns().WriteErrorLog(ex, Log.LogType.System);
                 return null;
             }
